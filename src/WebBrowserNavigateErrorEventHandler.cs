@@ -1,0 +1,4 @@
+namespace BackupStatus
+{
+    public delegate void WebBrowserNavigateErrorEventHandler(object sender, WebBrowserNavigateErrorEventArgs e);
+}
