@@ -1,5 +1,3 @@
-using Melretro.SQLsecure.UI.Console.Utilities;
-
 namespace BackupStatus
 {
     partial class Form1a

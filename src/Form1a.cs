@@ -7,7 +7,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Melretro.SQLsecure.UI.Console.Utilities;
 using System.Reflection;
 
 namespace BackupStatus
