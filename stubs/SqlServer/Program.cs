@@ -1,7 +1,8 @@
 // Stand-in for Microsoft SQL Server, which can't run here. It listens on 127.0.0.1 only and
 // speaks as much TDS 7.4 as a SqlClient needs to log in with SQL Server authentication and run
 // a batch: PRELOGIN (no encryption), LOGIN7 (one login and password), SQL_BATCH. Each batch runs
-// for real on an in-memory SQLite database built from a seed file of SQL.
+// for real on an in-memory SQLite database built anew from a seed file of SQL, so an edited seed
+// shows at the next batch.
 //
 // Usage: mono SqlServer.exe PORT LOGIN PASSWORD SEEDFILE
 using System;
@@ -28,12 +29,8 @@ namespace SqlServer
                 return 2;
             }
 
-            SqliteConnection database = new SqliteConnection("Data Source=:memory:");
-            database.Open();
-            using (SqliteCommand seed = new SqliteCommand(File.ReadAllText(args[3]), database))
-            {
-                seed.ExecuteNonQuery();
-            }
+            // a seed that SQLite can't run stops the start
+            TdsSession.OpenDatabase(args[3]).Dispose();
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0], CultureInfo.InvariantCulture));
             listener.Start();
@@ -41,7 +38,7 @@ namespace SqlServer
 
             while (true)
             {
-                TdsSession session = new TdsSession(listener.AcceptTcpClient(), args[1], args[2], database);
+                TdsSession session = new TdsSession(listener.AcceptTcpClient(), args[1], args[2], args[3]);
                 Thread thread = new Thread(session.Run);
                 thread.IsBackground = true;
                 thread.Start();
@@ -78,7 +75,6 @@ namespace SqlServer
 
         #endregion
 
-        private static readonly object DatabaseLock = new object();
         private static readonly Regex UseLine = new Regex(@"^\s*use\s+\[?\w+\]?\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
         private static readonly Regex Prefix = new Regex(@"master\.dbo\.|\[dbo\]\.", RegexOptions.IgnoreCase);
         private static readonly Regex DateText = new Regex(@"^\d{4}-\d{2}-\d{2}( \d{2}:\d{2}:\d{2}(\.\d+)?)?$");
@@ -87,15 +83,26 @@ namespace SqlServer
         private NetworkStream _Stream;
         private string _Login;
         private string _Password;
-        private SqliteConnection _Database;
+        private string _SeedFile;
         private MemoryStream _Reply = new MemoryStream();
 
-        public TdsSession(TcpClient client, string login, string password, SqliteConnection database)
+        public TdsSession(TcpClient client, string login, string password, string seedFile)
         {
             this._Client = client;
             this._Login = login;
             this._Password = password;
-            this._Database = database;
+            this._SeedFile = seedFile;
+        }
+
+        public static SqliteConnection OpenDatabase(string seedFile)
+        {
+            SqliteConnection database = new SqliteConnection("Data Source=:memory:");
+            database.Open();
+            using (SqliteCommand seed = new SqliteCommand(File.ReadAllText(seedFile), database))
+            {
+                seed.ExecuteNonQuery();
+            }
+            return database;
         }
 
         public void Run()
@@ -264,19 +271,17 @@ namespace SqlServer
             List<object[]> rows = new List<object[]>();
             try
             {
-                lock (DatabaseLock)
+                using (SqliteConnection database = OpenDatabase(this._SeedFile))
+                using (SqliteCommand command = new SqliteCommand(sql, database))
+                using (SqliteDataReader reader = command.ExecuteReader())
                 {
-                    using (SqliteCommand command = new SqliteCommand(sql, this._Database))
-                    using (SqliteDataReader reader = command.ExecuteReader())
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        names.Add(reader.GetName(i));
+                    while (reader.Read())
                     {
-                        for (int i = 0; i < reader.FieldCount; i++)
-                            names.Add(reader.GetName(i));
-                        while (reader.Read())
-                        {
-                            object[] row = new object[reader.FieldCount];
-                            reader.GetValues(row);
-                            rows.Add(row);
-                        }
+                        object[] row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
                     }
                 }
             }
