@@ -30,11 +30,12 @@ namespace BackupStatus.Tests
         };
 
         private Process _Process;
+        private DateTime _Now;
 
         public SqlServerStandIn()
         {
             DateTime now = DateTime.Now;
-            this.Now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
+            this._Now = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond));
 
             StringBuilder seed = new StringBuilder();
             seed.AppendLine("create table sysdatabases (name nvarchar(128));");
@@ -64,8 +65,6 @@ namespace BackupStatus.Tests
 
         public int Port { get; private set; }
 
-        public DateTime Now { get; private set; }
-
         public string ServerName
         {
             get { return "127.0.0.1," + this.Port; }
@@ -73,7 +72,7 @@ namespace BackupStatus.Tests
 
         public DateTime Ago(TimeSpan age)
         {
-            return this.Now - age;
+            return this._Now - age;
         }
 
         public void Dispose()
