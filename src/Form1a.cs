@@ -149,9 +149,9 @@ namespace BackupStatus
                 using (SqlCommand cmd = new SqlCommand(_Query, conn))
                 {
                     cmd.CommandTimeout = 300;
-                    using (SqlDataReader dr = cmd.ExecuteReader())
+                    try
                     {
-                        try
+                        using (SqlDataReader dr = cmd.ExecuteReader())
                         {
                             while (dr.Read())
                             {
@@ -193,11 +193,11 @@ namespace BackupStatus
                                 BackupStatusResults.Add(backupData);
                             }
                         }
-                        catch (Exception e)
-                        {
-                            MessageBox.Show(this, "Failed to read backup history: " + e.Message, "Failed to read backup history", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                            return;
-                        }
+                    }
+                    catch (Exception e)
+                    {
+                        MessageBox.Show(this, "Failed to read backup history: " + e.Message, "Failed to read backup history", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
                     }
                 }
                 conn.Close();

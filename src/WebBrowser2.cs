@@ -148,8 +148,8 @@ namespace BackupStatus
                 WebBrowser2 ReportPreviewbrowser = sender as WebBrowser2;
                 if (ReportPreviewbrowser != null)
                 {
-                    System.Uri InitialURL = new Uri(ReportPreviewbrowser.InitialURL);
-                    System.Uri FallBackURL = new Uri(ReportPreviewbrowser.FallBackURL);
+                    System.Uri InitialURL = ReportPreviewbrowser.InitialURL == null ? null : new Uri(ReportPreviewbrowser.InitialURL);
+                    System.Uri FallBackURL = ReportPreviewbrowser.FallBackURL == null ? null : new Uri(ReportPreviewbrowser.FallBackURL);
                     if (String.Compare(e.Url.ToString(), ReportPreviewbrowser.InitialURL, true) == 0)
                     {
                         return;
@@ -189,7 +189,8 @@ namespace BackupStatus
         private void WebBrowser2_NavigateError(object sender, WebBrowserNavigateErrorEventArgs e)
         {
             WebBrowser2 ReportPreviewbrowser = sender as WebBrowser2;
-            if (ReportPreviewbrowser != null)
+            // a fallback page that fails itself is not loaded again
+            if (ReportPreviewbrowser != null && (this.FallBackURL == null || new Uri(e.Url) != new Uri(this.FallBackURL)))
             {
                 ReportPreviewbrowser.Navigate(this.FallBackURL);
             }

@@ -77,5 +77,19 @@ namespace BackupStatus.Tests
                 Assert.Empty(Rows(driver.Grid));
             }
         }
+
+        [Fact]
+        public void UnreadableBackupHistoryShowsReadFailureAndNoRows()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.UseServer(this._Server.ServerName, SqlServerStandIn.Login, SqlServerStandIn.Password, false);
+
+                // the query fails on the server: msdb has no backup history table
+                this._Server.WithSeed("create table sysdatabases (name nvarchar(128));", () =>
+                    Assert.Equal("Failed to read backup history", driver.GetBackupStatus()));
+                Assert.Empty(Rows(driver.Grid));
+            }
+        }
     }
 }

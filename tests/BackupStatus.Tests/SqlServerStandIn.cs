@@ -31,6 +31,8 @@ namespace BackupStatus.Tests
 
         private Process _Process;
         private DateTime _Now;
+        private string _Seed;
+        private string _SeedFile;
 
         public SqlServerStandIn()
         {
@@ -47,8 +49,9 @@ namespace BackupStatus.Tests
                     this.Ago((TimeSpan)backup[2]).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), backup[1]);
                 seed.AppendLine();
             }
-            string seedFile = Path.GetTempFileName();
-            File.WriteAllText(seedFile, seed.ToString());
+            this._Seed = seed.ToString();
+            this._SeedFile = Path.GetTempFileName();
+            File.WriteAllText(this._SeedFile, this._Seed);
 
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -56,7 +59,7 @@ namespace BackupStatus.Tests
             free.Stop();
 
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServer.exe");
-            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2} {3} \"{4}\"", exe, this.Port, Login, Password, seedFile));
+            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2} {3} \"{4}\"", exe, this.Port, Login, Password, this._SeedFile));
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             this._Process = Process.Start(start);
@@ -73,6 +76,20 @@ namespace BackupStatus.Tests
         public DateTime Ago(TimeSpan age)
         {
             return this._Now - age;
+        }
+
+        // Runs an action while the stand-in builds its database from another seed, then puts the fixture's seed back.
+        public void WithSeed(string seed, Action action)
+        {
+            File.WriteAllText(this._SeedFile, seed);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                File.WriteAllText(this._SeedFile, this._Seed);
+            }
         }
 
         public void Dispose()

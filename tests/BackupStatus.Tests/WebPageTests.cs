@@ -33,6 +33,13 @@ namespace BackupStatus.Tests
                     Assert.False(Navigate(page, new Uri(fallBack, "other.html")));
                 }
             }
+
+            // a page made with its address alone has no fallback
+            using (WebBrowser2 page = new WebBrowser2(Constants.MarketingUrl2))
+            {
+                Assert.True(Navigate(page, new Uri(page.InitialURL)));
+                Assert.False(Navigate(page, new Uri("file:///other.html")));
+            }
         }
 
         [Fact]
