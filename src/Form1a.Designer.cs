@@ -295,7 +295,7 @@ namespace BackupStatus
             this._AuthenticationTypeCmBx.Name = "_AuthenticationTypeCmBx";
             this._AuthenticationTypeCmBx.Size = new System.Drawing.Size(208, 21);
             this._AuthenticationTypeCmBx.TabIndex = 6;
-            this._AuthenticationTypeCmBx.SelectedIndexChanged += new System.EventHandler(this.comboBoxEx2_SelectedIndexChanged);
+            this._AuthenticationTypeCmBx.SelectedIndexChanged += new System.EventHandler(this._AuthenticationTypeCmBx_SelectedIndexChanged);
             // 
             // comboItem1
             // 

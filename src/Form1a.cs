@@ -674,7 +674,7 @@ namespace BackupStatus
             }
         }
 
-        private void comboBoxEx2_SelectedIndexChanged(object sender, EventArgs e)
+        private void _AuthenticationTypeCmBx_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_AuthenticationTypeCmBx.SelectedIndex == 1)
             {
