@@ -145,12 +145,12 @@ namespace BackupStatus
             // If forcelocalnavigation is false then handle navigation for this case
             if (!this.ForceLocalNavigation)
             {
-                WebBrowser2 ReportPreviewbrowser = sender as WebBrowser2;
-                if (ReportPreviewbrowser != null)
+                WebBrowser2 browser = sender as WebBrowser2;
+                if (browser != null)
                 {
-                    System.Uri InitialURL = ReportPreviewbrowser.InitialURL == null ? null : new Uri(ReportPreviewbrowser.InitialURL);
-                    System.Uri FallBackURL = ReportPreviewbrowser.FallBackURL == null ? null : new Uri(ReportPreviewbrowser.FallBackURL);
-                    if (String.Compare(e.Url.ToString(), ReportPreviewbrowser.InitialURL, true) == 0)
+                    System.Uri InitialURL = browser.InitialURL == null ? null : new Uri(browser.InitialURL);
+                    System.Uri FallBackURL = browser.FallBackURL == null ? null : new Uri(browser.FallBackURL);
+                    if (String.Compare(e.Url.ToString(), browser.InitialURL, true) == 0)
                     {
                         return;
                     }
@@ -158,7 +158,7 @@ namespace BackupStatus
                     {
                         return;
                     }
-                    else if (String.Compare(e.Url.ToString(), ReportPreviewbrowser.FallBackURL, true) == 0)
+                    else if (String.Compare(e.Url.ToString(), browser.FallBackURL, true) == 0)
                     {
                         return;
                     }
@@ -188,11 +188,11 @@ namespace BackupStatus
 
         private void WebBrowser2_NavigateError(object sender, WebBrowserNavigateErrorEventArgs e)
         {
-            WebBrowser2 ReportPreviewbrowser = sender as WebBrowser2;
+            WebBrowser2 browser = sender as WebBrowser2;
             // a fallback page that fails itself is not loaded again
-            if (ReportPreviewbrowser != null && (this.FallBackURL == null || new Uri(e.Url) != new Uri(this.FallBackURL)))
+            if (browser != null && (this.FallBackURL == null || new Uri(e.Url) != new Uri(this.FallBackURL)))
             {
-                ReportPreviewbrowser.Navigate(this.FallBackURL);
+                browser.Navigate(this.FallBackURL);
             }
         }
     }
