@@ -414,13 +414,13 @@ namespace BackupStatus
             AddLastFullBackupColumn(60, position++, DataGridViewAutoSizeColumnMode.NotSet);
         }
 
-        private void AddDatabaseColumn(int width, int dispalyIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
+        private void AddDatabaseColumn(int width, int displayIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
         {
             if (dataGridViewX1.Columns.Contains("DatabaseName"))
             {
                 int index = dataGridViewX1.Columns["DatabaseName"].Index;
                 dataGridViewX1.Columns[index].Visible = true;
-                dataGridViewX1.Columns[index].DisplayIndex = dispalyIndex;
+                dataGridViewX1.Columns[index].DisplayIndex = displayIndex;
                 dataGridViewX1.Columns[index].Width = width;
                 dataGridViewX1.Columns[index].MinimumWidth = 20;
                 dataGridViewX1.Columns[index].HeaderText = "Database";
@@ -429,13 +429,13 @@ namespace BackupStatus
             }
         }
 
-        private void AddLastBackupColumn(int width, int dispalyIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
+        private void AddLastBackupColumn(int width, int displayIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
         {
             if (dataGridViewX1.Columns.Contains("LastBackup"))
             {
                 int index = dataGridViewX1.Columns["LastBackup"].Index;
                 dataGridViewX1.Columns[index].Visible = true;
-                dataGridViewX1.Columns[index].DisplayIndex = dispalyIndex;
+                dataGridViewX1.Columns[index].DisplayIndex = displayIndex;
                 dataGridViewX1.Columns[index].Width = width;
                 dataGridViewX1.Columns[index].MinimumWidth = 125;
                 dataGridViewX1.Columns[index].HeaderText = "Last Backup Date";
@@ -445,13 +445,13 @@ namespace BackupStatus
             }
         }
 
-        private void AddLastBackupTypeColumn(int width, int dispalyIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
+        private void AddLastBackupTypeColumn(int width, int displayIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
         {
             if (dataGridViewX1.Columns.Contains("LastBackupType"))
             {
                 int index = dataGridViewX1.Columns["LastBackupType"].Index;
                 dataGridViewX1.Columns[index].Visible = true;
-                dataGridViewX1.Columns[index].DisplayIndex = dispalyIndex;
+                dataGridViewX1.Columns[index].DisplayIndex = displayIndex;
                 dataGridViewX1.Columns[index].Width = width;
                 dataGridViewX1.Columns[index].MinimumWidth = 100;
                 dataGridViewX1.Columns[index].HeaderText = "Backup Type";
@@ -461,13 +461,13 @@ namespace BackupStatus
             }
         }
 
-        private void AddLastFullBackupColumn(int width, int dispalyIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
+        private void AddLastFullBackupColumn(int width, int displayIndex, DataGridViewAutoSizeColumnMode autoSizeMode)
         {
             if (dataGridViewX1.Columns.Contains("LastFullBackup"))
             {
                 int index = dataGridViewX1.Columns["LastFullBackup"].Index;
                 dataGridViewX1.Columns[index].Visible = true;
-                dataGridViewX1.Columns[index].DisplayIndex = dispalyIndex;
+                dataGridViewX1.Columns[index].DisplayIndex = displayIndex;
                 dataGridViewX1.Columns[index].Width = width;
                 dataGridViewX1.Columns[index].MinimumWidth = 140;
                 dataGridViewX1.Columns[index].HeaderText = "Last Full Backup Date";
