@@ -105,23 +105,23 @@ namespace BackupStatus
         public Form1a()
         {
             InitializeComponent();
-            this.Text = "SQL backup status reporter v1.0.925.0";
+            this.Text = Constants.ProductName + " v" + Constants.VersionNumber;
             SettingsPath = GetSettingsPath();
             ServersFile = SettingsPath + @"\servers.xml";
             LoadServerList();
             LoadServersCmBx();
-            MarketingPage1.InitialURL = @"http://www.vendor.example/uifiles/sqlsafe/SQLbackupreporter-UI-LP-SQLbackup.html";
-            MarketingPage1.FallBackURL = System.Windows.Forms.Application.StartupPath + @"\StaticHTML\SQLsafe-TabPage_static.html";
+            MarketingPage1.InitialURL = Constants.MarketingUrl1;
+            MarketingPage1.FallBackURL = System.Windows.Forms.Application.StartupPath + Constants.MarketingUrlFallBack1;
            MarketingPage1.Navigate(MarketingPage1.InitialURL);
-            superTabItem1.Text = @"More Backup Options";
-            MarketingPage2.InitialURL = @"http://www.vendor.example/uifiles/sqlsafe/freetools.htm";
-            MarketingPage2.FallBackURL = System.Windows.Forms.Application.StartupPath + @"\StaticHTML\FreeTools-TabPage_static.html";
+            superTabItem1.Text = Constants.MarketingTabTitle1;
+            MarketingPage2.InitialURL = Constants.MarketingUrl2;
+            MarketingPage2.FallBackURL = System.Windows.Forms.Application.StartupPath + Constants.MarketingUrlFallBack2;
             MarketingPage2.Navigate(MarketingPage2.InitialURL);
-            superTabItem2.Text = @"More Free Tools";
-            MarketingBanner.InitialURL = @"http://www.vendor.example/uifiles/sqlsafe/SQLbackupreporter_2ads_bottom.html ";
-            MarketingBanner.FallBackURL = System.Windows.Forms.Application.StartupPath + @"\StaticHTML\SQLbackupreporter_2ads_bottom-static.html";
+            superTabItem2.Text = Constants.MarketingTabTitle2;
+            MarketingBanner.InitialURL = Constants.MarketingBanner;
+            MarketingBanner.FallBackURL = System.Windows.Forms.Application.StartupPath + Constants.MarketingBannerFallBack;
             MarketingBanner.Navigate(MarketingBanner.InitialURL);
-            superTabItem4.Text = @"SQL backup status reporter";
+            superTabItem4.Text = Constants.ProductName;
 
 
             _AuthenticationTypeCmBx.SelectedIndex = 0;
@@ -235,7 +235,7 @@ namespace BackupStatus
         {
             SqlConnectionStringBuilder connectionString = new SqlConnectionStringBuilder();
             connectionString.DataSource = config.ServerName;
-            connectionString.ApplicationName = @"SQL backup status reporter";
+            connectionString.ApplicationName = Constants.ProductName;
             connectionString.WorkstationID = System.Environment.MachineName;
             connectionString.IntegratedSecurity = config.AuthenticationType == AuthenticationTypeEnum.WindowsAuthentication;
             if (!connectionString.IntegratedSecurity)
@@ -265,7 +265,7 @@ namespace BackupStatus
 
         private string GetSettingsPath()
         {
-            return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Melretro"), @"SQL backup status reporter");
+            return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Constants.Company), Constants.ProductName);
         }
 
         private void SaveServerList()
@@ -641,7 +641,7 @@ namespace BackupStatus
 
         private void labelItem2_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://feedback.vendor.example/");
+            System.Diagnostics.Process.Start(Constants.UserVoiceLink);
         }
 
         private void _RecentThresholdTxBx_Leave(object sender, EventArgs e)
